@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class cactus : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (collision.tag =="mario")
+            mario.lifepoint -= 1f;
+    }
+}

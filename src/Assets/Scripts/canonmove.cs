@@ -1,0 +1,63 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class canonmove : MonoBehaviour
+{
+    public GameObject canon;
+    public GameObject Bullet;
+    public GameObject Turtle;
+    public Image icon;
+    public Sprite cannon;
+    public Sprite tur;
+    private int reload = 80;
+    private bool turtle;
+    private bool bullet = true;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    void FixedUpdate()
+    {
+        if (reload < 80)
+            reload++;
+
+        if (Input.GetKeyDown(KeyCode.N))
+        {
+            if (bullet == true)
+            {
+                icon.sprite = tur;
+                bullet = false;
+                turtle = true;
+            }
+            else
+            {
+                icon.sprite = cannon;
+                bullet = true;
+                turtle = false;
+            }
+        }
+        if(Input.GetKeyDown(KeyCode.M) && reload == 80)
+        {
+            GameObject BulletClone;
+            reload = 0;
+            if (bullet == true)
+                BulletClone = Instantiate(Bullet) as GameObject;
+            else
+                BulletClone = Instantiate(Turtle) as GameObject;
+            BulletClone.transform.position = canon.transform.position + new Vector3(2f, 0, 0);
+            
+        }
+        if (Input.GetKey(KeyCode.UpArrow) && canon.transform.position.y < 2.7)
+        {
+            canon.transform.position += new Vector3(0, 0.2f, 0);
+        }
+        else if (Input.GetKey(KeyCode.DownArrow))
+        {
+            if (canon.transform.position.y > -4.3)
+            canon.transform.position -= new Vector3(0, 0.2f, 0);
+        }
+
+    }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class star : MonoBehaviour
+{
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    void OnTriggerEnter2D(Collider2D collision)
+    {
+        if (collision.tag == "mario")
+        {
+            bonus.bonusPoint++;            
+            Destroy(transform.gameObject);
+        }
+    }
+}
