@@ -16,7 +16,7 @@ public class test : MonoBehaviour
 
     public static void WriteString(string newRecord)
     {
-        path = "Assets\\Resources\\" + txtName + ".txt";
+        path = "Assets/Resources/" + txtName + ".txt";
 
         StreamWriter writer = new StreamWriter(path, false);
         writer.WriteLine(newRecord);
