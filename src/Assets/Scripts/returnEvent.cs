@@ -23,6 +23,11 @@ public class returnEvent : MonoBehaviour
             platformCreat2P.pause = false;
             Time.timeScale = 1f;
             mario.dizzy = false;
+            menuEvent.oneP = false;
+            menuEvent.onePHard = false;
+            menuEvent.twoPl = false;
+            mario.lifepoint = 5f;
+            bonus.bonusPoint = 0;
             SceneManager.LoadSceneAsync(0);
         }
     }
