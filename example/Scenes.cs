@@ -98,9 +98,10 @@ public static class Scenes
         dynamic creator = Make("platformCreate", "Untagged", 0f, 0f, 0f, 0f, false, create).components[1];
         creator.floors = floors;
         creator.Pt = Ui<Text>("Pt", 0f);
-        creator.but = Ui<Image>("but", 0f);
+        var button = Ui<Image>("but", 0f);
+        button.gameObject.AddComponent<returnEvent>();
+        creator.but = button;
         creator.butT = Ui<Text>("butT", 0f);
-        GameObject.Find("but").AddComponent<returnEvent>();
         Make("floorTrue", "Untagged", 0f, -3f, 20f, 0.2f, true, typeof(floorTrue));
         Make("top", "top", 0f, 5f, 20f, 0.2f, true);
         Make("bottomDie", "Untagged", 0f, -8f, 20f, 2f, true, typeof(bottomDie));
