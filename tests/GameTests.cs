@@ -166,7 +166,8 @@ public class GameTests
         player.transform.position = new Vector3(9f, 0f);
         Run("wait 1.5");
         Assert.Equal(4, Game.scene);
-        var record = File.ReadAllText("Assets/Resources/test.txt").Trim();
+        Assert.Equal("0", File.ReadAllText("Assets/Resources/test.txt"));
+        var record = File.ReadAllText(Path.Combine(Application.persistentDataPath, "test.txt")).Trim();
         Assert.True(float.Parse(record) > 1f);
         Assert.Equal("Best record : " + record + Environment.NewLine + " (s)", Find<Text>("newtext").text);
         Assert.Equal("Your record : " + timer.timer_i + " (s)", Find<Text>("thisRecord").text);
@@ -178,7 +179,7 @@ public class GameTests
         player.transform.position = new Vector3(9f, 0f);
         Run("wait 1.5");
         Assert.Equal(4, Game.scene);
-        Assert.Equal(record, File.ReadAllText("Assets/Resources/test.txt").Trim());
+        Assert.Equal(record, File.ReadAllText(Path.Combine(Application.persistentDataPath, "test.txt")).Trim());
     }
 
     [Fact]
@@ -200,14 +201,14 @@ public class GameTests
     {
         Start("twoP");
         var icon = Find<Image>("icon");
-        Run("press N", "wait 0.02", "release N");
+        Run("press N", "wait 0.04", "release N");
         Assert.Equal("turtle", icon.sprite.name);
-        Run("press N", "wait 0.02", "release N");
+        Run("press N", "wait 0.04", "release N");
         Assert.Equal("cannon", icon.sprite.name);
-        Run("press M", "wait 0.02", "release M");
+        Run("press M", "wait 0.04", "release M");
         var bullet = GameObject.Find("Bullet(Clone)");
         Assert.Equal(-5f, bullet.transform.position.x, 3);
-        Run("press M", "wait 0.02", "release M");
+        Run("press M", "wait 0.04", "release M");
         Assert.Single(Engine.objects, o => o.name == "Bullet(Clone)");
 
         var cannon = GameObject.Find("cannon").transform;

@@ -175,11 +175,10 @@ namespace UnityEngine
 
     public static class Input
     {
-        static readonly HashSet<KeyCode> held = new(), down = new(), up = new();
+        static readonly HashSet<KeyCode> held = new(), down = new();
 
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
-        public static bool GetKeyUp(KeyCode key) => up.Contains(key);
 
         public static void Press(KeyCode key)
         {
@@ -189,14 +188,12 @@ namespace UnityEngine
 
         public static void Release(KeyCode key)
         {
-            if (held.Remove(key))
-                up.Add(key);
+            held.Remove(key);
         }
 
         internal static void EndFrame()
         {
             down.Clear();
-            up.Clear();
         }
     }
 
@@ -234,6 +231,7 @@ namespace UnityEngine
     public static class Application
     {
         public static event Action quitting;
+        public static string persistentDataPath => Directory.GetCurrentDirectory();
         public static void Quit() => quitting?.Invoke();
     }
 }

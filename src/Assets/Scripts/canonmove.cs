@@ -12,10 +12,21 @@ public class canonmove : MonoBehaviour
     private int reload = 80;
     private bool turtle;
     private bool bullet = true;
+    private bool switchKey;
+    private bool fireKey;
     // Start is called before the first frame update
     void Start()
     {
         
+    }
+
+    void Update()
+    {
+        if (Time.timeScale > 0f)
+        {
+            switchKey |= Input.GetKeyDown(KeyCode.N);
+            fireKey |= Input.GetKeyDown(KeyCode.M);
+        }
     }
 
     void FixedUpdate()
@@ -23,7 +34,7 @@ public class canonmove : MonoBehaviour
         if (reload < 80)
             reload++;
 
-        if (Input.GetKeyDown(KeyCode.N))
+        if (switchKey)
         {
             if (bullet == true)
             {
@@ -38,7 +49,7 @@ public class canonmove : MonoBehaviour
                 turtle = false;
             }
         }
-        if(Input.GetKeyDown(KeyCode.M) && reload == 80)
+        if(fireKey && reload == 80)
         {
             GameObject BulletClone;
             reload = 0;
@@ -49,6 +60,7 @@ public class canonmove : MonoBehaviour
             BulletClone.transform.position = canon.transform.position + new Vector3(2f, 0, 0);
             
         }
+        switchKey = fireKey = false;
         if (Input.GetKey(KeyCode.UpArrow) && canon.transform.position.y < 2.7)
         {
             canon.transform.position += new Vector3(0, 0.2f, 0);

@@ -46,7 +46,7 @@ public class mario : MonoBehaviour
                 bindata = Resources.Load("test2P") as TextAsset;
             }
 
-            string bestRecord = bindata.text;
+            string bestRecord = test.ReadString(bindata);
             if(timer.timer_i > float.Parse(bestRecord))
             {
                 test.WriteString(timer.timer_i.ToString());

@@ -33,10 +33,10 @@ public class marioMove : MonoBehaviour
                 marioCh.transform.position -= new Vector3(-0.05f, 0);
             }
         }
-        if (Input.GetKeyUp(KeyCode.A))
+        if (!Input.GetKey(KeyCode.A))
             animator.SetBool("lWalk", false);
 
-        if (Input.GetKeyUp(KeyCode.D))
+        if (!Input.GetKey(KeyCode.D))
             animator.SetBool("walk", false);
         
 

@@ -16,11 +16,17 @@ public class test : MonoBehaviour
 
     public static void WriteString(string newRecord)
     {
-        path = "Assets/Resources/" + txtName + ".txt";
+        path = Application.persistentDataPath + "/" + txtName + ".txt";
 
         StreamWriter writer = new StreamWriter(path, false);
         writer.WriteLine(newRecord);
         writer.Close();
+    }
+
+    public static string ReadString(TextAsset defaultRecord)
+    {
+        path = Application.persistentDataPath + "/" + txtName + ".txt";
+        return File.Exists(path) ? File.ReadAllText(path) : defaultRecord.text;
     }
 
 

@@ -10,7 +10,7 @@ public class gameoverEvent : MonoBehaviour
     void Start()
     {
         TextAsset bindata = Resources.Load(test.txtName) as TextAsset;
-        newtext.text = "Best record : " + bindata.text + " (s)";
+        newtext.text = "Best record : " + test.ReadString(bindata) + " (s)";
         thisRecord.text = "Your record : "+ timer.timer_i + " (s)";
         
     }
