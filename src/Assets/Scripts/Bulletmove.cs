@@ -12,13 +12,13 @@ public class Bulletmove : MonoBehaviour
 
     void FixedUpdate()
     {
-        transform.gameObject.transform.position += new Vector3(0.2f, 0, 0);
+        transform.position += new Vector3(0.2f, 0, 0);
     }
     void OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.tag == "mario" || collision.tag == "rightside")
         {
-            newEX = Instantiate(explode) as GameObject;
+            newEX = Instantiate(explode);
             newEX.transform.position = this.transform.position;
             Destroy(newEX, 1);
             Destroy(transform.gameObject);

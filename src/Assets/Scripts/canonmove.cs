@@ -54,9 +54,9 @@ public class canonmove : MonoBehaviour
             GameObject BulletClone;
             reload = 0;
             if (bullet == true)
-                BulletClone = Instantiate(Bullet) as GameObject;
+                BulletClone = Instantiate(Bullet);
             else
-                BulletClone = Instantiate(Turtle) as GameObject;
+                BulletClone = Instantiate(Turtle);
             BulletClone.transform.position = canon.transform.position + new Vector3(2f, 0, 0);
             
         }

@@ -19,7 +19,7 @@ public class destroyNormalPlat : MonoBehaviour
     {
         if (collision.tag == "bullet")
         {
-            newEX = Instantiate(explode) as GameObject;
+            newEX = Instantiate(explode);
             newEX.transform.position = this.transform.position;
             Destroy(newEX,1);
             Destroy(collision.gameObject);

@@ -13,6 +13,6 @@ public class poop : MonoBehaviour
     void Update()
     {
         marioCh = GameObject.Find("mario");
-        transform.gameObject.transform.position = marioCh.transform.position + new Vector3(0, 0.5f, 0);
+        transform.position = marioCh.transform.position + new Vector3(0, 0.5f, 0);
     }
 }

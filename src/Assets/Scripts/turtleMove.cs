@@ -13,14 +13,14 @@ public class turtleMove : MonoBehaviour
 
     void FixedUpdate()
     {
-        transform.gameObject.transform.position += new Vector3(0.4f, 0, 0);
+        transform.position += new Vector3(0.4f, 0, 0);
     }
     void OnTriggerEnter2D(Collider2D collision)
     {
         if(collision.tag == "mario")
         {
             marioCh = GameObject.Find("mario");
-            Newpoop = Instantiate(this.poop) as GameObject;
+            Newpoop = Instantiate(this.poop);
             Newpoop.transform.position = marioCh.transform.position + new Vector3(0, 0.5f, 0);
             Destroy(Newpoop, 0.5f);
         }
