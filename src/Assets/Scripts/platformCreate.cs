@@ -47,8 +47,7 @@ public class platformCreate : MonoBehaviour
             int number = Random.Range(0, 8);
 
 
-            float x1 = Random.Range(-3.3f, 3.5f);
-            float x = x1;
+            float x = Random.Range(-3.3f, 3.5f);
             var Position = new Vector3(x, -5.5f, -5);
             var rotation = new Quaternion(0, 0, 0, 0);
 
