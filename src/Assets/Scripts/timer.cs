@@ -9,9 +9,9 @@ public class timer : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        InvokeRepeating("timer4", 0.1f, 0.1f);
+        InvokeRepeating("tick", 0.1f, 0.1f);
     }
-    void timer4()
+    void tick()
     {
         timer_i += 0.1f;
     }
